@@ -34,7 +34,7 @@ namespace LanleLia
 				// Explorer's /select switch opens the parent folder with the file highlighted. The
 				// path is appended without quotes.
 				info.Arguments = @"/select," +  path;
-				Process.Start(info);
+				System.Diagnostics.Process.Start(info);
 			}
 			catch (Exception)
 			{
