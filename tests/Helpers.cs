@@ -65,3 +65,41 @@ namespace LanleLia.Tests
         }
     }
 }
+
+namespace LanleLia.Tests
+{
+    /// <summary>
+    /// Puts the host stand-ins of stubs/bin first on PATH and logs their command lines to a file.
+    /// </summary>
+    public static class Hosts
+    {
+        public static string Stubs
+        {
+            get
+            {
+                string dir = Path.GetDirectoryName(typeof(Hosts).Assembly.Location);
+                while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                    dir = Path.GetDirectoryName(dir);
+                return Path.Combine(dir, "stubs");
+            }
+        }
+
+        public static string StartLog()
+        {
+            string bin = Path.Combine(Stubs, "bin");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(bin))
+                Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
+            string log = Path.Combine(TempFiles.Folder(), "hosts.log");
+            Environment.SetEnvironmentVariable("LANLELIA_HOST_LOG", log);
+            return log;
+        }
+
+        public static string WaitForLog(string log)
+        {
+            for (int i = 0; i < 100 && !File.Exists(log); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.ReadAllText(log).Trim();
+        }
+    }
+}
