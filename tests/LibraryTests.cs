@@ -122,11 +122,21 @@ namespace LanleLia.Tests
             Assert.True(Functions.CheckOutputFolder(folder));
             Assert.True(Directory.Exists(folder));
 
+            Assert.Equal(Directory.GetCreationTime(folder), Functions.GetFolderDate(folder));
+            Assert.True((DateTime.Now - Functions.GetFolderDate(folder + "-missing")).TotalSeconds < 5);
+
+            string file = Path.Combine(folder, "file");
+            File.WriteAllText(file, "");
             using (var boxes = new BoxAnswerer())
             {
                 Assert.False(Functions.CheckOutputFolder(""));
-                Assert.Equal(new[] { "Error" }, boxes.Captions);
+                Assert.False(Functions.CheckOutputFolder(Path.Combine(file, "sub")));
+                Assert.Equal(new[] { "Error", "Error" }, boxes.Captions);
             }
+
+            string personal = Functions.GetOutputFolderPersonal("LanleLia Tests");
+            Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LanleLia Tests") + Path.DirectorySeparatorChar, personal);
+            Assert.True(Directory.Exists(personal));
         }
     }
 }

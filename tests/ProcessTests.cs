@@ -132,6 +132,8 @@ namespace LanleLia.Tests
             Button output = Find<Button>(window, b => b != window.buttonClose);
             output.PerformClick();
             Assert.Equal("Explorer /select," + folder, Hosts.WaitForLog(log));
+            window.BtnOutputHide();
+            Assert.False(output.Visible);
             window.Close();
         }
 
