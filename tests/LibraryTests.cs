@@ -60,13 +60,15 @@ namespace LanleLia.Tests
         }
 
         [Fact]
-        public void HelpersFormatBytesAndPickLocale()
+        public void HelpersFormatBytesPickLocaleAndKeepPaths()
         {
             Assert.Equal("1 234 567", Functions.ConvertBytesToStringWithSpace(1234567.9));
             Assert.Equal("999", Functions.ConvertBytesToStringWithSpace(999));
             Assert.Equal("de-DE", Functions.GetLocale(2));
             Assert.Equal("pl-PL", Functions.GetLocale(12));
             Assert.Equal("en-US", Functions.GetLocale(0));
+            string path = Path.Combine(TempFiles.Folder(), "Long Name.wav");
+            Assert.Equal(path, Functions.ToShortPathName(path));
         }
 
         [Fact]

@@ -148,13 +148,5 @@ namespace LanleLia.Tests
             Assert.True(Functions.Shoot(false, false));
             Assert.Equal("cmd.exe /c shutdown -s", Hosts.WaitForLog(log));
         }
-
-        [Fact]
-        public void ShortPathNameIsThePathItself()
-        {
-            var window = new Process(() => { }, null);
-            string path = Path.Combine(TempFiles.Folder(), "Long Name.wav");
-            Assert.Equal(path, Functions.ToShortPathName(path));
-        }
     }
 }
