@@ -2,6 +2,7 @@
 // serves. It opens a file and reads the duration of a RIFF/WAVE file from its header.
 using System;
 using System.IO;
+using System.Text;
 
 namespace Interop.BRARENIAMediaSourceLib
 {
@@ -21,18 +22,27 @@ namespace Interop.BRARENIAMediaSourceLib
         public int Open(string fileName)
         {
             m_Duration = 0;
+            Stream stream;
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.OpenRead(fileName)))
-                {
-                    m_Duration = ReadWaveDuration(reader);
-                }
-                return 0;
+                stream = File.OpenRead(fileName);
             }
             catch (Exception)
             {
                 return 1;
             }
+            // A readable file with a short or broken header opens with a duration of 0.
+            using (BinaryReader reader = new BinaryReader(stream, Encoding.ASCII))
+            {
+                try
+                {
+                    m_Duration = ReadWaveDuration(reader);
+                }
+                catch (EndOfStreamException)
+                {
+                }
+            }
+            return 0;
         }
 
         /// <summary>
