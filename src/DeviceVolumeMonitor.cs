@@ -272,7 +272,7 @@ namespace LanleLia
             protected virtual void Dispose(bool aDisposing)
             {
                 // Releasing the handle unhooks this object from the window's message chain.
-                if (!fDisposed && fInternal.Handle != IntPtr.Zero)
+                if (!fDisposed && fInternal != null && fInternal.Handle != IntPtr.Zero)
                 {
                     fInternal.ReleaseHandle();
                     fInternal = null;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Management;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,6 +43,11 @@ namespace LanleLia.Tests
             Assert.Throws<CDEventHandler.DeviceVolumeMonitorException>(() => new CDEventHandler.DeviceVolumeMonitor(IntPtr.Zero));
             Assert.Null(Form.ActiveForm);
             Assert.Throws<CDEventHandler.DeviceVolumeMonitorException>(() => new CDEventHandler.DeviceVolumeMonitor());
+
+            // A refused monitor is still finalized. The test host ignores exceptions on the
+            // finalizer thread, so the finalizer runs here on a monitor in the refused state.
+            var refused = FormatterServices.GetUninitializedObject(typeof(CDEventHandler.DeviceVolumeMonitor));
+            typeof(CDEventHandler.DeviceVolumeMonitor).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(refused, null);
         }
     }
 }

@@ -108,7 +108,7 @@ namespace LanleLia.Tests
             Assert.True(Functions.OpenFile(TempFiles.Wave(folder, "good.wav", 8000), source, false));
             Assert.Equal(1.0, source.Duration, 3);
             Assert.False(Functions.OpenFile(Path.Combine(folder, "missing.wav"), source, false));
-            Assert.False(Functions.OpenFile(Path.Combine(folder, "VTS_01_1.vob"), source, false));
+            Assert.False(Functions.OpenFile(TempFiles.Wave(folder, "VTS_01_1.vob", 8000), source, false));
 
             using (var boxes = new BoxAnswerer())
             {

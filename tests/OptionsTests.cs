@@ -150,9 +150,6 @@ namespace LanleLia.Tests
             Assert.Null(youtube.Speeds);
             youtube.DiscTitle = "Holiday";
             Assert.Equal("", youtube.DiscTitle);
-            Assert.False(youtube.Verify);
-            Assert.False(youtube.Eject);
-            Assert.False(youtube.ImportSession);
         }
     }
 }

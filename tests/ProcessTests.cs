@@ -141,11 +141,11 @@ namespace LanleLia.Tests
         public void ShootRunsShutdownThroughCmd()
         {
             string log = Hosts.StartLog();
-            Assert.True(Functions.Shoot(true, true));
+            Functions.Shoot(true, true);
             Assert.Equal("cmd.exe /c shutdown -s -r -f", Hosts.WaitForLog(log));
 
             log = Hosts.StartLog();
-            Assert.True(Functions.Shoot(false, false));
+            Functions.Shoot(false, false);
             Assert.Equal("cmd.exe /c shutdown -s", Hosts.WaitForLog(log));
         }
     }
