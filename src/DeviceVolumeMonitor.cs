@@ -69,9 +69,9 @@ namespace LanleLia
                 ManagementBaseObject mbo = pd.Value as ManagementBaseObject;
                 // get loaded cd-rom drive name
                 if (mbo.Properties["VolumeName"].Value != null)
-                    m_CDInsertEvent(mbo.Properties["Name"].Value.ToString().Substring(0, 1));
+                    m_CDInsertEvent?.Invoke(mbo.Properties["Name"].Value.ToString().Substring(0, 1));
                 else // get removed cd-rom drive letter
-                    m_CDRemoveEvent(mbo.Properties["Name"].Value.ToString().Substring(0, 1));
+                    m_CDRemoveEvent?.Invoke(mbo.Properties["Name"].Value.ToString().Substring(0, 1));
             }
         }
         
@@ -251,11 +251,11 @@ namespace LanleLia
             {
                 if(aInserted)
                 {
-                    OnVolumeInserted(aMask);
+                    OnVolumeInserted?.Invoke(aMask);
                 }
                 else
                 {
-                    OnVolumeRemoved(aMask);
+                    OnVolumeRemoved?.Invoke(aMask);
                 }
             }
             

@@ -74,15 +74,20 @@ namespace LanleLia
 			{
 				message = CommonData.OutputPathEmpty;
 			}
-			else if (new DriveInfo(path).DriveType == DriveType.CDRom)
-			{
-				message = CommonData.UnableCreateOnCD;
-			}
 			else
 			{
 				try
 				{
-					Directory.CreateDirectory(path);
+					// DriveInfo throws for a path that names no drive, such as a share or a
+					// relative path; that is reported as a folder that cannot be created.
+					if (new DriveInfo(path).DriveType == DriveType.CDRom)
+					{
+						message = CommonData.UnableCreateOnCD;
+					}
+					else
+					{
+						Directory.CreateDirectory(path);
+					}
 				}
 				catch (Exception)
 				{
@@ -114,10 +119,9 @@ namespace LanleLia
 		/// <returns>Открылся ли файл</returns>
 		public static bool OpenFile(string name, IMediaSourceFile sourceFile, bool showMessage)
 		{
-			string ext = Path.GetExtension(name);
+			string ext = Path.GetExtension(name).ToLowerInvariant();
 
-			// The comparison is case sensitive, so ".VOB" or ".IFO" pass through to
-			// sourceFile.Open.
+			// The extension is lower-cased, so ".VOB" or ".IFO" are refused as well.
 			if (ext == ".ifo" || ext == ".vob" || ext == ".bup")
 			{
 				if (showMessage)
@@ -148,10 +152,13 @@ namespace LanleLia
 			}
 			else if (hrror == 0 && sourceFile.Duration == 0)
 			{
-				MessageBox.Show(name + "\n\n" + CommonData.CannotReadFile
-						, CommonData.Information
-						, MessageBoxButtons.OK
-						, MessageBoxIcon.Information);
+				if (showMessage)
+				{
+					MessageBox.Show(name + "\n\n" + CommonData.CannotReadFile
+							, CommonData.Information
+							, MessageBoxButtons.OK
+							, MessageBoxIcon.Information);
+				}
 
 				return false;
 			}
@@ -194,9 +201,12 @@ namespace LanleLia
 					break;
 			}
 
-			SoundPlayer player = new SoundPlayer(str);
-			// PlaySync blocks the calling thread until the sound has finished.
-			player.PlaySync();
+			using (str)
+			using (SoundPlayer player = new SoundPlayer(str))
+			{
+				// PlaySync blocks the calling thread until the sound has finished.
+				player.PlaySync();
+			}
 		}
 
 		/// <summary>
@@ -238,13 +248,12 @@ namespace LanleLia
 			System.Diagnostics.Process ps = new System.Diagnostics.Process();
 
 			ps.StartInfo.FileName = "cmd.exe";
-			// The -s switch is always present, and -r is added after it when reboot is true. The
-			// return value only reports whether cmd.exe started, not whether the shutdown
-			// succeeded.
+			// The -s switch shuts down, and -r replaces it when reboot is true. The return value
+			// only reports whether cmd.exe started, not whether the shutdown succeeded.
 			ps.StartInfo.Arguments = "/c shutdown -s";
 			if (reboot)
 			{
-				ps.StartInfo.Arguments += " -r";
+				ps.StartInfo.Arguments = "/c shutdown -r";
 			}
 			if (force)
 			{

@@ -205,31 +205,43 @@ namespace LanleLia
                     // With a null resolver, DTDs and external entities in the downloaded file are
                     // not fetched.
                     reader.XmlResolver = null;
-                    while (reader.Read())
+                    try
                     {
-                        if (reader.NodeType == XmlNodeType.Element)
+                        while (reader.Read())
                         {
-                            switch (reader.Name)
+                            if (reader.NodeType == XmlNodeType.Element)
                             {
-                                case "Version":
-                                    // Steps from the element to its text node. The value read is
-                                    // the text directly inside the element.
-                                    reader.Read();
-                                    Version.Add(reader.Value);
-                                    break;
-                                case "Key":
-                                    reader.Read();
-                                    Key.Add(reader.Value);
-                                    break;
-                                case "Link":
-                                    reader.Read();
-                                    Link.Add(reader.Value);
-                                    break;
+                                switch (reader.Name)
+                                {
+                                    case "Version":
+                                        // Steps from the element to its text node. The value read is
+                                        // the text directly inside the element.
+                                        reader.Read();
+                                        Version.Add(reader.Value);
+                                        break;
+                                    case "Key":
+                                        reader.Read();
+                                        Key.Add(reader.Value);
+                                        break;
+                                    case "Link":
+                                        reader.Read();
+                                        Link.Add(reader.Value);
+                                        break;
+                                }
                             }
                         }
                     }
-                    reader.Close();
-                    File.Delete(str);
+                    catch (XmlException)
+                    {
+                        // A download that is not well-formed XML, such as an error page, reports
+                        // no update, like a failed download.
+                        return "";
+                    }
+                    finally
+                    {
+                        reader.Close();
+                        File.Delete(str);
+                    }
                     // The index into the Version list is the program ID, so the feed must list its
                     // Version elements in ProgramID order.
                     return Version[m_ProgramID];

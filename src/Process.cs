@@ -75,8 +75,8 @@ namespace LanleLia
             m_OutputFolder = outputFolder;
             btnClose.Text = CommonData.Stop;
 
-            // Stays disabled until ProcessComplete enables it as a Close button.
-            btnClose.Enabled = false;
+            // Enabled as the Stop button; ProcessComplete turns it into a Close button.
+            btnClose.Enabled = true;
             Progress(0);
             styleListView.Items.Clear();
 
@@ -133,6 +133,14 @@ namespace LanleLia
             // The list keeps one blank item at the end. Every add method first drops that blank,
             // adds its own row, then appends a new blank, so the last real row is always at Count
             // - 2.
+            if (styleListView.Items.Count >= NumVisibleItems)
+            {
+                styleListView.Items.RemoveAt(0);
+            }
+            if (styleListView.Items.Count > 0)
+            {
+                styleListView.Items.RemoveAt(styleListView.Items.Count - 1);
+            }
             ListViewItem item = styleListView.Items.Add(str);
             item.ForeColor = SystemColors.WindowText;
             item.ImageIndex = (imageList1.Images.Count > 1) ? 1 : -1;
@@ -238,10 +246,10 @@ namespace LanleLia
             if (styleListView.Items.Count > 0)
             {
                 styleListView.Items.RemoveAt(styleListView.Items.Count - 1);
-                // Removing rows shifts the remaining ones up, so the picture follows its row. This
-                // needs a loading-icon row added earlier, because itemWithLoadingIcon is
-                // dereferenced here.
-                loading.Location = itemWithLoadingIcon.Position;
+                // Removing rows shifts the remaining ones up, so the picture follows its row, if a
+                // loading-icon row was added earlier.
+                if (itemWithLoadingIcon != null)
+                    loading.Location = itemWithLoadingIcon.Position;
             }
             ListViewItem item = styleListView.Items.Add(MinimizeName(str));
             item.ForeColor = SystemColors.WindowText;
@@ -261,7 +269,8 @@ namespace LanleLia
             if (styleListView.Items.Count >= NumVisibleItems)
             {
                 styleListView.Items.RemoveAt(0);
-                loading.Location = itemWithLoadingIcon.Position;
+                if (itemWithLoadingIcon != null)
+                    loading.Location = itemWithLoadingIcon.Position;
             }
             if (styleListView.Items.Count > 0)
             {
@@ -314,7 +323,8 @@ namespace LanleLia
                 else
                 {
                     styleListView.Items.RemoveAt(styleListView.Items.Count - 2);
-                    loading.Location = itemWithLoadingIcon.Position;
+                    if (itemWithLoadingIcon != null)
+                        loading.Location = itemWithLoadingIcon.Position;
                 }
             }
             styleListView.EndUpdate();
@@ -518,6 +528,7 @@ namespace LanleLia
                     imageList1.Images.Add(fileExtens, icon);
                     return imageList1.Images.Count - 1;
                 }
+                icon.Dispose();
                 return imageList1.Images.IndexOfKey(fileExtens);
             }
             catch (Exception ex)
@@ -572,6 +583,7 @@ namespace LanleLia
             }
 
             label.Parent = null;
+            label.Dispose();
 
             return res;
         }

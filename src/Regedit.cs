@@ -51,6 +51,8 @@ namespace LanleLia
             {
                 // Outside Editing state a writable key is opened for this one write and closed
                 // again.
+                if (m_State == State.Reading)
+                    m_RegistryKey.Close();
                 m_RegistryKey = Registry.CurrentUser.OpenSubKey(m_RegPath, true);
                 m_RegistryKey.SetValue(name, value, RegistryValueKind.DWord);
                 m_RegistryKey.Close();
@@ -69,6 +71,8 @@ namespace LanleLia
             }
             else
             {
+                if (m_State == State.Reading)
+                    m_RegistryKey.Close();
                 m_RegistryKey = Registry.CurrentUser.OpenSubKey(m_RegPath, true);
                 m_RegistryKey.SetValue(name, value, RegistryValueKind.QWord);
                 m_RegistryKey.Close();
@@ -85,6 +89,8 @@ namespace LanleLia
             }
             else
             {
+                if (m_State == State.Reading)
+                    m_RegistryKey.Close();
                 m_RegistryKey = Registry.CurrentUser.OpenSubKey(m_RegPath, true);
                 m_RegistryKey.SetValue(name, value, RegistryValueKind.String);
                 m_RegistryKey.Close();
@@ -102,6 +108,8 @@ namespace LanleLia
             }
             else
             {
+                if (m_State == State.Reading)
+                    m_RegistryKey.Close();
                 m_RegistryKey = Registry.CurrentUser.OpenSubKey(m_RegPath, true);
                 m_RegistryKey.SetValue(name, value ? 1 : 0, RegistryValueKind.DWord);
                 m_RegistryKey.Close();

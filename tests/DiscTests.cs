@@ -38,6 +38,23 @@ namespace LanleLia.Tests
         }
 
         [Fact]
+        public void HandlersForOneSideOnly()
+        {
+            var events = new List<string>();
+            var form = new Form();
+            form.Show();
+            new CDEventHandler(null, letter => events.Add("remove " + letter));
+            var monitor = new CDEventHandler.DeviceVolumeMonitor(form.Handle);
+            monitor.OnVolumeRemoved += mask => events.Add("removed " + mask);
+
+            DiscDrive.Insert('F', "DATA");
+            DiscDrive.Remove('F');
+            Assert.Equal(new[] { "remove F", "removed 32" }, events);
+            monitor.Dispose();
+            form.Close();
+        }
+
+        [Fact]
         public void MonitorNeedsAWindow()
         {
             Assert.Throws<CDEventHandler.DeviceVolumeMonitorException>(() => new CDEventHandler.DeviceVolumeMonitor(IntPtr.Zero));

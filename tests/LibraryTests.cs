@@ -109,10 +109,11 @@ namespace LanleLia.Tests
             Assert.Equal(1.0, source.Duration, 3);
             Assert.False(Functions.OpenFile(Path.Combine(folder, "missing.wav"), source, false));
             Assert.False(Functions.OpenFile(TempFiles.Wave(folder, "VTS_01_1.vob", 8000), source, false));
+            Assert.False(Functions.OpenFile(TempFiles.Wave(folder, "VIDEO_TS.IFO", 8000), source, false));
 
             using (var boxes = new BoxAnswerer())
             {
-                Assert.False(Functions.OpenFile(TempFiles.Wave(folder, "empty.wav", 0), source, false));
+                Assert.False(Functions.OpenFile(TempFiles.Wave(folder, "empty.wav", 0), source, true));
                 Assert.Equal(new[] { "Information" }, boxes.Captions);
             }
         }
@@ -133,7 +134,8 @@ namespace LanleLia.Tests
             {
                 Assert.False(Functions.CheckOutputFolder(""));
                 Assert.False(Functions.CheckOutputFolder(Path.Combine(file, "sub")));
-                Assert.Equal(new[] { "Error", "Error" }, boxes.Captions);
+                Assert.False(Functions.CheckOutputFolder(Path.Combine("relative", "out")));
+                Assert.Equal(new[] { "Error", "Error", "Error" }, boxes.Captions);
             }
 
             string personal = Functions.GetOutputFolderPersonal("LanleLia Tests");

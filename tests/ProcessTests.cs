@@ -58,7 +58,6 @@ namespace LanleLia.Tests
             window.ProgressCaption(10, "Copying");
             Assert.Equal("Copying 10.00%", window.Text);
 
-            window.buttonClose.Enabled = true;
             window.buttonClose.PerformClick();
             Assert.Equal(1, stops);
             Assert.True(window.Visible);
@@ -82,6 +81,7 @@ namespace LanleLia.Tests
             PictureBox loading = Find<PictureBox>(list);
 
             window.AddProcessStringWithDriveIcon("Drive D:");
+            window.AddProcessString("Track 1");
             window.AddStringWithLoadingIcon("Reading disc");
             Assert.True(loading.Visible);
             window.ChangeLastProcessString("Disc read");
@@ -142,7 +142,7 @@ namespace LanleLia.Tests
         {
             string log = Hosts.StartLog();
             Functions.Shoot(true, true);
-            Assert.Equal("cmd.exe /c shutdown -s -r -f", Hosts.WaitForLog(log));
+            Assert.Equal("cmd.exe /c shutdown -r -f", Hosts.WaitForLog(log));
 
             log = Hosts.StartLog();
             Functions.Shoot(false, false);

@@ -88,6 +88,15 @@ namespace LanleLia.Tests
         }
 
         [Fact]
+        public void BrokenFeedIsActualAndRemoved()
+        {
+            StartServer(1);
+            File.WriteAllText(Path.Combine(m_Feed, "DVSUpdate.xml"), "<html><body>Service unavailable");
+            Assert.Equal(new[] { "Information" }, ClickUpdate(DialogResult.OK));
+            Assert.False(File.Exists(Functions.GetOutputFolderPersonal("AlnoZa") + "DVSUpdate.xml"));
+        }
+
+        [Fact]
         public void SilentCheckWaitsForNextDays()
         {
             StartServer(1);

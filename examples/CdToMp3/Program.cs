@@ -69,7 +69,6 @@ namespace CdToMp3
 
             m_Stop = false;
             m_Process.ShowProcessForm(output);
-            m_Process.buttonClose.Enabled = true;
             m_Process.AddStringWithLoadingIcon("Copying with " + cbPresets.Text);
             for (int i = 0; i < files.Count && !m_Stop; i++)
             {
