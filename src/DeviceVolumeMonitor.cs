@@ -19,7 +19,6 @@ namespace LanleLia
         public CDEventHandler(CDInsertRemoveEventHandler cdInsertEventHandler, CDInsertRemoveEventHandler cdRemoveEventHandler)
         {
             ManagementEventWatcher watcher = null;
-            ManagementOperationObserver observer = new ManagementOperationObserver();
             WqlEventQuery query = null;
 
             ConnectionOptions options = new ConnectionOptions();

@@ -20,10 +20,6 @@ namespace System.Management
         }
     }
 
-    public class ManagementOperationObserver
-    {
-    }
-
     public class WqlEventQuery
     {
         public string EventClassName { get; set; }
