@@ -135,10 +135,10 @@ namespace LanleLia
 				return false;
 			}
 
-			int hrror = sourceFile.Open(name);
+			int result = sourceFile.Open(name);
 
 			// Any nonzero result is treated as a broken installation, not as a bad file.
-			if (hrror != 0)
+			if (result != 0)
 			{
 				if (showMessage)
 				{
@@ -150,7 +150,7 @@ namespace LanleLia
 
 				return false;
 			}
-			else if (hrror == 0 && sourceFile.Duration == 0)
+			else if (result == 0 && sourceFile.Duration == 0)
 			{
 				if (showMessage)
 				{
@@ -322,18 +322,17 @@ namespace LanleLia
 		{
 			 // Fractional bytes are truncated toward zero before grouping, so 1234.9 becomes "1
 			 // 234".
-			 long NewValue = (long)value;
-			 string StrValue = Convert.ToString(NewValue);
-			 int strLenght = StrValue.Length;
+			 string StrValue = Convert.ToString((long)value);
+			 int strLength = StrValue.Length;
 			 // Spaces are inserted right to left in groups of three. For 1234567, spaces go in at
 			 // index 4 and then at index 1, giving "1 234 567". A negative value such as -123456
 			 // has a length of 7, so it becomes "- 123 456".
-			 int mypt = strLenght - 3;
-			 while (strLenght > 3)
+			 int insertIndex = strLength - 3;
+			 while (strLength > 3)
 			{
-				StrValue = StrValue.Insert(mypt, " ");
-				 mypt = mypt -3;
-				 strLenght = strLenght - 3;
+				StrValue = StrValue.Insert(insertIndex, " ");
+				 insertIndex = insertIndex -3;
+				 strLength = strLength - 3;
 			}
 			return StrValue;
 		}

@@ -198,9 +198,9 @@ namespace LanleLia
                 m_Regedit.SetValue("LastTime", DateTime.Now.ToFileTime());
                 if (File.Exists(str))
                 {
-                    List<string> Version = new List<string>();
-                    List<string> Key = new List<string>();
-                    List<string> Link = new List<string>();
+                    List<string> versions = new List<string>();
+                    List<string> keys = new List<string>();
+                    List<string> links = new List<string>();
                     XmlTextReader reader = new XmlTextReader(str);
                     // With a null resolver, DTDs and external entities in the downloaded file are
                     // not fetched.
@@ -217,15 +217,15 @@ namespace LanleLia
                                         // Steps from the element to its text node. The value read is
                                         // the text directly inside the element.
                                         reader.Read();
-                                        Version.Add(reader.Value);
+                                        versions.Add(reader.Value);
                                         break;
                                     case "Key":
                                         reader.Read();
-                                        Key.Add(reader.Value);
+                                        keys.Add(reader.Value);
                                         break;
                                     case "Link":
                                         reader.Read();
-                                        Link.Add(reader.Value);
+                                        links.Add(reader.Value);
                                         break;
                                 }
                             }
@@ -242,9 +242,9 @@ namespace LanleLia
                         reader.Close();
                         File.Delete(str);
                     }
-                    // The index into the Version list is the program ID, so the feed must list its
+                    // The index into the versions list is the program ID, so the feed must list its
                     // Version elements in ProgramID order.
-                    return Version[m_ProgramID];
+                    return versions[m_ProgramID];
                 }
                 else
                     m_Regedit.SetValue("Next", 1);
@@ -1004,11 +1004,11 @@ namespace LanleLia
 
         private void chProxy_CheckedChanged(object sender, EventArgs e)
         {
-            bool prps = chProxy.Checked;
-            tbPort.Enabled = prps;
-            tbAddress.Enabled = prps;
-            lblPort.Enabled = prps;
-            lblAddress.Enabled = prps;
+            bool useProxy = chProxy.Checked;
+            tbPort.Enabled = useProxy;
+            tbAddress.Enabled = useProxy;
+            lblPort.Enabled = useProxy;
+            lblAddress.Enabled = useProxy;
         }
 
         private void btnUpdate_Click(object sender, EventArgs e)
