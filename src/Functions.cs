@@ -40,7 +40,6 @@ namespace LanleLia
 			{
             
 			}
-			finally { if (info != null) info = null; }
 		}
 
 		public static string ToShortPathName(string longName)

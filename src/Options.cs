@@ -157,10 +157,7 @@ namespace LanleLia
                 {
                     return false;
                 }
-                int res = current.CompareTo(last);
-
-                if (res < 0) return true;
-                else return false;
+                return current.CompareTo(last) < 0;
             }
 
             private string ParseXML()

@@ -254,8 +254,7 @@ namespace LanleLia
             ListViewItem item = styleListView.Items.Add(MinimizeName(str));
             item.ForeColor = SystemColors.WindowText;
 
-            int index = this.getFileIcon(str);
-            item.ImageIndex = index;
+            item.ImageIndex = getFileIcon(str);
             styleListView.Items.Add("");
             styleListView.EndUpdate();
             Application.DoEvents();
@@ -279,8 +278,7 @@ namespace LanleLia
             ListViewItem item = styleListView.Items.Add(MinimizeName(str));
             item.ForeColor = color;
 
-            int index = getFileIcon(str);
-            item.ImageIndex = index;
+            item.ImageIndex = getFileIcon(str);
             styleListView.Items.Add("");
             
             styleListView.EndUpdate();
@@ -346,7 +344,7 @@ namespace LanleLia
             {
                 return;
             }
-            this.Text = "" + string.Format( "{0:F2}% ", value ) + CommonData.Completed;
+            this.Text = string.Format( "{0:F2}% ", value ) + CommonData.Completed;
             Application.DoEvents();
         }
 
