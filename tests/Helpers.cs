@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +39,15 @@ namespace LanleLia.Tests
         public void Dispose()
         {
             m_Timer.Dispose();
+        }
+    }
+
+    public static class FormControls
+    {
+        /// <summary>The one control of that name, searched through all children.</summary>
+        public static T Get<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
         }
     }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static LanleLia.Tests.FormControls;
 
 namespace LanleLia.Tests
 {
@@ -19,11 +20,6 @@ namespace LanleLia.Tests
         public void Dispose()
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-        }
-
-        private static T Get<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
         }
 
         private static string[] Tabs(Options options)

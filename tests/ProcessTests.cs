@@ -4,24 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static LanleLia.Tests.FormControls;
 
 namespace LanleLia.Tests
 {
     public class ProcessTests
     {
-        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T found && (match == null || match(found)))
-                    return found;
-                T inner = Find<T>(c, match);
-                if (inner != null)
-                    return inner;
-            }
-            return null;
-        }
-
         [Fact]
         public void WindowShowsRowsProgressAndStopsThenCloses()
         {
@@ -39,7 +27,7 @@ namespace LanleLia.Tests
             Assert.False(main.Enabled);
             Assert.True(window.IsShown());
 
-            ListView list = Find<ListView>(window);
+            ListView list = Get<ListView>(window, "styleListView");
             // A loading row comes first: AddProcessString moves its picture.
             window.AddStringWithLoadingIcon("Copying");
             window.AddProcessString(file);
@@ -77,8 +65,8 @@ namespace LanleLia.Tests
         {
             var window = new Process(() => { }, null);
             window.ShowProcessForm(TempFiles.Folder());
-            ListView list = Find<ListView>(window);
-            PictureBox loading = Find<PictureBox>(list);
+            ListView list = Get<ListView>(window, "styleListView");
+            PictureBox loading = Get<PictureBox>(window, "loading");
 
             window.AddProcessStringWithDriveIcon("Drive D:");
             window.AddProcessString("Track 1");
@@ -107,7 +95,7 @@ namespace LanleLia.Tests
         public void PriorityBoxSetsProcessPriority()
         {
             var window = new Process(() => { }, null);
-            ComboBox priority = Find<ComboBox>(window);
+            ComboBox priority = Get<ComboBox>(window, "cbPriority");
             Assert.Equal(5, priority.Items.Count);
             try
             {
@@ -129,7 +117,7 @@ namespace LanleLia.Tests
             var window = new Process(() => { }, null);
             window.ShowProcessForm(folder);
             window.ProcessComplete();
-            Button output = Find<Button>(window, b => b != window.buttonClose);
+            Button output = Get<Button>(window, "btnOutput");
             output.PerformClick();
             Assert.Equal("Explorer /select," + folder, Hosts.WaitForLog(log));
             window.BtnOutputHide();
