@@ -88,7 +88,7 @@ namespace LanleLia.Tests
             Assert.Equal("Brennen", Get<TabPage>(options, "tpBurning").Text);
             Assert.Equal("Abbrechen", Get<Button>(options, "btnCancel").Text);
             Assert.Equal("Schließen", window.buttonClose.Text);
-            Assert.Equal("Normale Priorität", window.Controls.Find("cbPriority", true).Cast<ComboBox>().Single().Text);
+            Assert.Equal("Normale Priorität", Get<ComboBox>(window, "cbPriority").Text);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using Xunit;
+using static LanleLia.Tests.FormControls;
 
 namespace LanleLia.Tests
 {
@@ -49,10 +50,10 @@ namespace LanleLia.Tests
         {
             var options = new Options(Program, m_RegPath);
             options.Show();
-            ((TabControl)options.Controls.Find("tcOptions", true)[0]).SelectedIndex = 2;
+            Get<TabControl>(options, "tcOptions").SelectedIndex = 2;
             using (var boxes = new BoxAnswerer(answer))
             {
-                ((Button)options.Controls.Find("btnUpdate", true)[0]).PerformClick();
+                Get<Button>(options, "btnUpdate").PerformClick();
                 options.Close();
                 return boxes.Captions.ToArray();
             }
